@@ -1199,9 +1199,8 @@ namespace EvtaTor.Lnet
         }
 
         /// <summary>
-        /// Returns the port of the last WMI serial device whose VID/PID is 04D8/F967. It returns ""
-        /// if the last device checked does not match, because each device overwrites the result.
-        /// Open throws when nothing is found.
+        /// Returns the port of the first WMI serial device whose VID/PID is 04D8/F967, or "" when
+        /// no device matches. Open throws when nothing is found.
         /// </summary>
         private string ScanForLinker()
         {
@@ -1223,6 +1222,7 @@ namespace EvtaTor.Lnet
                     if (vid.Equals("04D8") && pid.Equals("F967"))
                     {
                         id_str = device["DeviceID"].ToString();
+                        break;
                     }
                     else
                     {
@@ -1476,11 +1476,12 @@ namespace EvtaTor.Lnet
                     }
                 } 
 
-                // Rows are placed in LnetVar order by index j, so the array position matches the
-                // LnetVar only when every variable number up to the maximum is present.
+                // Each row is placed at its LnetVar, so a variable with no row for this firmware
+                // leaves a gap instead of moving the later ones.
                 DataTable Results = Results2.Select("VarID > -1", "LnetVar ASC").CopyToDataTable();
                 foreach (DataRow row in Results.Rows)
                 {
+                    j = Convert.ToInt32(row["LnetVar"]);
                     lnetObjectArray[j].description = row["Description"].ToString();
                     lnetObjectArray[j].isWriteable = (bool)row["Writeable"];
                     lnetObjectArray[j].multiplier = (Int16)Convert.ToInt16(row["Multiplier"].ToString());

@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+using EvtaTor.Lnet;
+
+namespace Linkersoft2
+{
+    /// <summary>
+    /// The link, the adapter's port, the controller and how far its pages are read.
+    /// </summary>
+    public partial class StatusForm : ViewForm
+    {
+        private readonly LnetDevice device;
+
+        public StatusForm(LnetDevice device)
+        {
+            InitializeComponent();
+            this.device = device;
+            device.Connected += new LnetEventHandler(device_Changed);
+            device.Disconnected += new LnetEventHandler(device_Changed);
+            device.PageChanged += new LnetEventHandler(device_Changed);
+            device.FullyLoaded += new LnetEventHandler(device_Changed);
+            device.ControllerChanged += new LnetEventHandler(device_Changed);
+            device_Changed(this, null);
+        }
+
+        private void device_Changed(object sender, LnetEventArgs e)
+        {
+            statusLabel.Text = "Link: " + (device.IsConnected ? "Connected" : "Disconnected")
+                + "\nLinker2 port: " + device.PortName + (device.USBConnected ? " (open)" : " (closed)")
+                + "\nController: " + device.ControllerName + " (model " + device.ControllerModel + ")"
+                + "\nFirmware version: " + (device.IsFullyLoaded ? device[8].presentValue.ToString() : "-")
+                + "\nPage: " + device.CurrentPage + " of " + device.TotalPages
+                + "\nAll pages loaded: " + (device.IsFullyLoaded ? "Yes" : "No");
+        }
+
+        private void StatusForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            device.Connected -= new LnetEventHandler(device_Changed);
+            device.Disconnected -= new LnetEventHandler(device_Changed);
+            device.PageChanged -= new LnetEventHandler(device_Changed);
+            device.FullyLoaded -= new LnetEventHandler(device_Changed);
+            device.ControllerChanged -= new LnetEventHandler(device_Changed);
+        }
+    }
+}

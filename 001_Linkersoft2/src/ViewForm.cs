@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+
+namespace Linkersoft2
+{
+    /// <summary>
+    /// A view that MainForm shows in its working area. MainForm builds a new one on every visit,
+    /// so a view taken out of the area is closed, and its FormClosed removes its device handlers.
+    /// </summary>
+    public class ViewForm : Form
+    {
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent == null && !Disposing && !IsDisposed)
+                Close();
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace EvtaTor.Lnet
+{
+    public delegate void LnetEventHandler(object sender, LnetEventArgs e);
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using EvtaTor.Lnet;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Linkersoft2.Tests
+{
+    /// <summary>
+    /// The Linker2 stand-in, plugged in for one test, and the program's devices opened on it.
+    /// </summary>
+    public sealed class Linker2 : IDisposable
+    {
+        public static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string Database = Path.Combine(Bin, "Resources", "lsft.accdb");
+        public static readonly string PlugList = Path.Combine(Path.GetTempPath(), "Win32_SerialPort.txt");
+
+        private readonly Process process;
+
+        public Linker2()
+        {
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "Linker2.exe") + "\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            process.StandardOutput.ReadLine();
+        }
+
+        public void Send(string command)
+        {
+            process.StandardInput.WriteLine(command);
+            process.StandardInput.Flush();
+        }
+
+        /// <summary>
+        /// Opens a device on the stand-in as MainForm does and waits until every page is read.
+        /// </summary>
+        public LnetDevice Open()
+        {
+            LnetDevice device = new LnetDevice(Database);
+            device.Open();
+            WaitFor(() => device.IsFullyLoaded);
+            return device;
+        }
+
+        public static void WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            for (int i = 0; i < seconds * 10 && !condition(); i++)
+                Thread.Sleep(100);
+            Assert.True(condition());
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited)
+            {
+                Send("quit");
+                process.WaitForExit(10000);
+            }
+        }
+    }
+}
