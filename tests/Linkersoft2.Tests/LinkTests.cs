@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Windows.Forms;
 using EvtaTor.Lnet;
 using Xunit;
 
@@ -32,13 +34,106 @@ namespace Linkersoft2.Tests
             {
                 string[] plugged = File.ReadAllLines(Linker2.PlugList);
                 File.AppendAllText(Linker2.PlugList, "ACPI\\PNP0501\\1 /dev/ttyS0\n");
-                LnetDevice device = new LnetDevice(Linker2.Database);
-                device.Open();
-                Assert.Equal(Path.Combine(Path.GetTempPath(), "linker2-pc"), device.PortName);
-                device.Close();
-                File.WriteAllLines(Linker2.PlugList, plugged);
+                try
+                {
+                    LnetDevice device = new LnetDevice(Linker2.Database);
+                    device.Open();
+                    Assert.Equal(Path.Combine(Path.GetTempPath(), "linker2-pc"), device.PortName);
+                    device.Close();
+                }
+                finally
+                {
+                    File.WriteAllLines(Linker2.PlugList, plugged);
+                }
             }
             Assert.ThrowsAny<System.Exception>(() => new LnetDevice(Linker2.Database).Open());
+        }
+    
+        [Fact]
+        public void LostLinkIsShownLoggedInDebugModeAndReadAgainWhenBack()
+        {
+            string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "EvtaTor", "Linkersoft2", "disconlog.csv");
+            Directory.CreateDirectory(Path.GetDirectoryName(log));
+            File.Delete(log);
+            using (Linker2 linker = new Linker2())
+            {
+                LnetDevice device = linker.Open();
+                device.DebugMode = true;
+                StatusForm status = new StatusForm(device);
+                Control statusLabel = status.Controls["statusLabel"];
+                Assert.NotEqual(IntPtr.Zero, status.Handle);
+                Assert.Contains("Link: Connected", statusLabel.Text);
+                Assert.Contains("Firmware version: 105", statusLabel.Text);
+                linker.Send("pause");
+                Linker2.WaitFor(() => statusLabel.Text.Contains("Link: Disconnected"));
+                Assert.False(device.IsFullyLoaded);
+                Assert.Contains("SendDisconnected", File.ReadAllText(log));
+                linker.Send("resume");
+                Linker2.WaitFor(() => statusLabel.Text.Contains("All pages loaded: Yes"));
+                status.Close();
+                device.Close();
+            }
+        }
+
+        [Fact]
+        public void UnpluggedAdapterIsReportedAsDisconnectedWithThePortClosed()
+        {
+            using (Linker2 linker = new Linker2())
+            {
+                LnetDevice device = linker.Open();
+                bool disconnected = false;
+                device.Disconnected += delegate { disconnected = !device.USBConnected; };
+                linker.Send("quit");
+                Linker2.WaitFor(() => disconnected);
+            }
+        }
+
+        [Fact]
+        public void ModelChangeToAnUnsupportedControllerIsReportedByName()
+        {
+            using (Linker2 linker = new Linker2())
+            {
+                LnetDevice device = linker.Open();
+                bool changed = false;
+                device.ControllerChanged += delegate { changed = true; };
+                linker.Send("set 5 7");
+                Linker2.WaitFor(() => changed);
+                Assert.Equal("PRTU", device.ControllerName);
+                Assert.DoesNotContain((Controllers)device.ControllerModel, MainForm.supportedControllers);
+                device.Close();
+            }
+        }
+
+        [Fact]
+        public void WarmAndColdRestartsReadTheControllerAgain()
+        {
+            using (Linker2 linker = new Linker2())
+            {
+                LnetDevice device = linker.Open();
+                int disconnects = 0;
+                device.Disconnected += delegate { disconnects++; };
+                device.RebootStackWarm();
+                Linker2.WaitFor(() => disconnects == 1 && device.IsFullyLoaded);
+                device.RebootStackCold();
+                Linker2.WaitFor(() => disconnects == 2 && device.IsFullyLoaded);
+                Assert.True(device.USBConnected);
+                device.Close();
+            }
+        }
+
+        [Fact]
+        public void UnreadableDatabaseRaisesDatabaseError()
+        {
+            string broken = Path.Combine(Path.GetTempPath(), "broken.accdb");
+            File.WriteAllText(broken, "not a database");
+            foreach (string file in new[] { broken, broken + ".missing" })
+            {
+                LnetDevice device = new LnetDevice(file);
+                bool raised = false;
+                device.DatabaseError += delegate { raised = true; };
+                Assert.Equal("0.0", device.GetDBVersion());
+                Assert.True(raised);
+            }
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using EvtaTor.Lnet;
 using Xunit;
 
@@ -43,10 +44,16 @@ namespace Linkersoft2.Tests
             return device;
         }
 
+        /// <summary>
+        /// Waits as the program's UI thread would, handling the events that the device hands to it.
+        /// </summary>
         public static void WaitFor(Func<bool> condition, int seconds = 30)
         {
             for (int i = 0; i < seconds * 10 && !condition(); i++)
+            {
+                Application.DoEvents();
                 Thread.Sleep(100);
+            }
             Assert.True(condition());
         }
 
