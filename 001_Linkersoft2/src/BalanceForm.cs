@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -22,8 +23,18 @@ namespace Linkersoft2
             foreach (LnetDevice.pgmBalanceObject balanceRow in (device.pgmBalanceObjects ?? new LnetDevice.pgmBalanceObject[0]).OrderBy(r => r.rowNumber))
                 rows.Add(variableGrid.AddVariable(balanceRow.lnetVar), balanceRow);
             device_PageChanged(this, null);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
             device.PageChanged += new LnetEventHandler(device_PageChanged);
-            FormClosed += delegate { device.PageChanged -= new LnetEventHandler(device_PageChanged); };
+        }
+
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            device.PageChanged -= new LnetEventHandler(device_PageChanged);
+            base.OnHandleDestroyed(e);
         }
 
         /// <summary>

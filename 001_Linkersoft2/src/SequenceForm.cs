@@ -26,7 +26,6 @@ namespace Linkersoft2
             foreach (LnetDevice.sequenceVar variable in sequence.sequenceVars ?? new LnetDevice.sequenceVar[0])
                 variableGrid.AddFixed(variable.lnetVar, variable.lnetVal);
             nothingLabel.Visible = variableGrid.RowCount == 0;
-            variableGrid.Enabled = !nothingLabel.Visible;
         }
     }
 }

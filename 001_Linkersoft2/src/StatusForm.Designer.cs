@@ -47,7 +47,6 @@ namespace Linkersoft2
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "StatusForm";
             this.Text = "Status";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.StatusForm_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
 

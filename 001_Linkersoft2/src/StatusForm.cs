@@ -15,12 +15,30 @@ namespace Linkersoft2
         {
             InitializeComponent();
             this.device = device;
+            device_Changed(this, null);
+        }
+
+        /// <summary>
+        /// The device's events come through this window, so they are handled while it exists.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
             device.Connected += new LnetEventHandler(device_Changed);
             device.Disconnected += new LnetEventHandler(device_Changed);
             device.PageChanged += new LnetEventHandler(device_Changed);
             device.FullyLoaded += new LnetEventHandler(device_Changed);
             device.ControllerChanged += new LnetEventHandler(device_Changed);
-            device_Changed(this, null);
+        }
+
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            device.Connected -= new LnetEventHandler(device_Changed);
+            device.Disconnected -= new LnetEventHandler(device_Changed);
+            device.PageChanged -= new LnetEventHandler(device_Changed);
+            device.FullyLoaded -= new LnetEventHandler(device_Changed);
+            device.ControllerChanged -= new LnetEventHandler(device_Changed);
+            base.OnHandleDestroyed(e);
         }
 
         private void device_Changed(object sender, LnetEventArgs e)
@@ -31,15 +49,6 @@ namespace Linkersoft2
                 + "\nFirmware version: " + (device.IsFullyLoaded ? device[8].presentValue.ToString() : "-")
                 + "\nPage: " + device.CurrentPage + " of " + device.TotalPages
                 + "\nAll pages loaded: " + (device.IsFullyLoaded ? "Yes" : "No");
-        }
-
-        private void StatusForm_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            device.Connected -= new LnetEventHandler(device_Changed);
-            device.Disconnected -= new LnetEventHandler(device_Changed);
-            device.PageChanged -= new LnetEventHandler(device_Changed);
-            device.FullyLoaded -= new LnetEventHandler(device_Changed);
-            device.ControllerChanged -= new LnetEventHandler(device_Changed);
         }
     }
 }

@@ -104,6 +104,7 @@ namespace Linkersoft2
             // 
             // writeButton
             // 
+            this.writeButton.Enabled = false;
             this.writeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.writeButton.Location = new System.Drawing.Point(452, 6);
             this.writeButton.Name = "writeButton";

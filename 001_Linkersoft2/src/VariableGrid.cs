@@ -41,13 +41,23 @@ namespace Linkersoft2
         public void Attach(LnetDevice lnetDevice)
         {
             device = lnetDevice;
+        }
+
+        /// <summary>
+        /// The device's events come through this window, so they are handled while it exists.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
             device.PageChanged += new LnetEventHandler(device_PageChanged);
             device.BulkWriteProgressChanged += new LnetEventHandler(device_BulkWriteProgressChanged);
-            FindForm().FormClosed += delegate
-            {
-                device.PageChanged -= new LnetEventHandler(device_PageChanged);
-                device.BulkWriteProgressChanged -= new LnetEventHandler(device_BulkWriteProgressChanged);
-            };
+        }
+
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            device.PageChanged -= new LnetEventHandler(device_PageChanged);
+            device.BulkWriteProgressChanged -= new LnetEventHandler(device_BulkWriteProgressChanged);
+            base.OnHandleDestroyed(e);
         }
 
         /// <summary>
@@ -69,6 +79,7 @@ namespace Linkersoft2
             row.Tag = lnetVar;
             grid.Rows.Add(row);
             row.Cells[valueColumn.Index].ReadOnly = !variable.isWriteable;
+            writeButton.Enabled = true;
             ShowValue(row, variable.presentValue);
             return row;
         }

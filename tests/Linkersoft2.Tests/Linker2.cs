@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EvtaTor.Lnet;
@@ -55,6 +58,26 @@ namespace Linkersoft2.Tests
                 Thread.Sleep(100);
             }
             Assert.True(condition());
+        }
+
+        /// <summary>
+        /// From now on answers each message box the program shows, as a user would, and keeps its
+        /// caption and text.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(DialogResult answer)
+        {
+            List<string> shown = new List<string>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    shown.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            return shown;
         }
 
         public void Dispose()
