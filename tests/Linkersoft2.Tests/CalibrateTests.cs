@@ -38,23 +38,10 @@ namespace Linkersoft2.Tests
             }
         }
     
-        /// <summary>
-        /// The stand-in's model as the database describes it, with the given values read.
-        /// </summary>
-        private static LnetDevice Model(params short[] varsAndValues)
-        {
-            LnetDevice device = new LnetDevice(Linker2.Database);
-            device.ImportDataForCalibrateView(1);
-            device.ImportDataForBalanceView(1);
-            for (int i = 0; i < varsAndValues.Length; i += 2)
-                device.LnetObjectArray[varsAndValues[i]].presentValue = varsAndValues[i + 1];
-            return device;
-        }
-
         [Fact]
         public void ConditionsAndOperationsHoldAsTheirEqualityAndOperatorSay()
         {
-            LnetDevice device = Model(23, 2);
+            LnetDevice device = Linker2.Model(23, 2);
             Assert.True(CalibrateForm.ConditionHolds(device, 23, 2, true));
             Assert.True(CalibrateForm.ConditionHolds(device, 23, 1, false));
             Assert.False(CalibrateForm.ConditionHolds(device, 23, 2, false));
@@ -68,7 +55,7 @@ namespace Linkersoft2.Tests
         [Fact]
         public void RowsShowByDefaultFlippedWhenAnOperationHolds()
         {
-            LnetDevice device = Model(8, 105, 23, 2, 25, 40, 33, 0);
+            LnetDevice device = Linker2.Model(8, 105, 23, 2, 25, 40, 33, 0);
             Func<short, bool> shown = lnetVar => CalibrateForm.IsRowShown(device, device.calibrationRows.Single(r => r.lnetVar == lnetVar));
             Assert.True(shown(0));
             Assert.True(shown(25));
@@ -82,7 +69,7 @@ namespace Linkersoft2.Tests
         [Fact]
         public void OverridesApplyOnceForTheirFirmwareWhenTheirOperationsHold()
         {
-            LnetDevice device = Model(8, 105, 23, 2, 7, 1);
+            LnetDevice device = Linker2.Model(8, 105, 23, 2, 7, 1);
             LnetDevice.lnetObject[] variables = device.LnetObjectArray;
             variables[28].isWriteable = true;
             CalibrateForm.ApplyOverrides(device);

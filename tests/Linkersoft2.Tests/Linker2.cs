@@ -48,6 +48,19 @@ namespace Linkersoft2.Tests
         }
 
         /// <summary>
+        /// The stand-in's model as the database describes it, with the given values read.
+        /// </summary>
+        public static LnetDevice Model(params short[] varsAndValues)
+        {
+            LnetDevice device = new LnetDevice(Database);
+            device.ImportDataForCalibrateView(1);
+            device.ImportDataForBalanceView(1);
+            for (int i = 0; i < varsAndValues.Length; i += 2)
+                device.LnetObjectArray[varsAndValues[i]].presentValue = varsAndValues[i + 1];
+            return device;
+        }
+
+        /// <summary>
         /// Waits as the program's UI thread would, handling the events that the device hands to it.
         /// </summary>
         public static void WaitFor(Func<bool> condition, int seconds = 30)
