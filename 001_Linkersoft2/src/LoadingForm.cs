@@ -16,8 +16,24 @@ namespace Linkersoft2
         {
             InitializeComponent();
             this.device = device;
+        }
+
+        /// <summary>
+        /// The device's events come through this window, so they are handled while it exists: it
+        /// goes when the dialog closes.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
             device.PageChanged += new LnetEventHandler(device_PageChanged);
             device.FullyLoaded += new LnetEventHandler(device_FullyLoaded);
+        }
+
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            device.PageChanged -= new LnetEventHandler(device_PageChanged);
+            device.FullyLoaded -= new LnetEventHandler(device_FullyLoaded);
+            base.OnHandleDestroyed(e);
         }
 
         private void device_PageChanged(object sender, LnetEventArgs e)
@@ -35,12 +51,6 @@ namespace Linkersoft2
         private void cancelButton_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void LoadingForm_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            device.PageChanged -= new LnetEventHandler(device_PageChanged);
-            device.FullyLoaded -= new LnetEventHandler(device_FullyLoaded);
         }
     }
 }

@@ -106,7 +106,9 @@ namespace AutoUpdaterDotNET
                             Process.Start("sh", "\"" + file + "\"");
                         else
                             Process.Start(Process.GetCurrentProcess().MainModule.FileName, "\"" + program.Location + "\"");
+                        // The forms close first; the process then ends even when a dialog's loop still runs.
                         Application.Exit();
+                        Environment.Exit(0);
                     }, null);
                 }
                 catch (Exception e)

@@ -26,9 +26,11 @@ namespace Linkersoft2.Tests
                 DataGridView grid = (DataGridView)variableGrid.Controls["grid"];
                 Assert.Equal("Space Temperature Offset", grid.Rows[1].Cells["descriptionColumn"].Value);
                 grid.Rows[1].Cells["valueColumn"].Value = "3";
-                List<string> said = Linker2.AnswerMessageBoxes(DialogResult.OK);
-                ((Button)variableGrid.Controls["writePanel"].Controls["writeButton"]).PerformClick();
-                Linker2.WaitFor(() => complete, 60);
+                List<string> said = Linker2.Answering(DialogResult.OK, delegate
+                {
+                    ((Button)variableGrid.Controls["writePanel"].Controls["writeButton"]).PerformClick();
+                    Linker2.WaitFor(() => complete, 60);
+                });
                 Assert.Equal(0, last[26].presentValue);
                 Assert.True(last[26].active);
                 Assert.Equal(3, device[26].presentValue);

@@ -74,23 +74,26 @@ namespace Linkersoft2.Tests
         }
 
         /// <summary>
-        /// From now on answers each message box the program shows, as a user would, and keeps its
-        /// caption and text.
+        /// Runs the action, answering each message box the program shows meanwhile as a user
+        /// would; returns what they said.
         /// </summary>
-        public static List<string> AnswerMessageBoxes(DialogResult answer)
+        public static List<string> Answering(DialogResult answer, Action action)
         {
-            List<string> shown = new List<string>();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += delegate
+            List<string> said = new List<string>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                timer.Tick += delegate
                 {
-                    shown.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            return shown;
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        said.Add(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box).ToString());
+                        box.DialogResult = answer;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return said;
         }
 
         public void Dispose()

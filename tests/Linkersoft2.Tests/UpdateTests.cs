@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using AutoUpdaterDotNET;
+using EvtaTor.Lnet;
+using Xunit;
+
+namespace Linkersoft2.Tests
+{
+    public class UpdateTests
+    {
+        private static readonly string betaXml = Path.Combine(MainForm.appDataDir, "beta.xml");
+        private int reports;
+
+        /// <summary>
+        /// Starts the program's main form as Program does, with no update server to be reached,
+        /// and lets its update checks report.
+        /// </summary>
+        private MainForm Start(int checks, Action<MainForm> action = null)
+        {
+            Environment.SetEnvironmentVariable("LNETUPDATES", "file:///nonexistent");
+            Environment.CurrentDirectory = Linker2.Bin;
+            // The test host's base folder lacks the installed program's trailing separator.
+            MainForm.programDir = Path.Combine(Linker2.Bin, " ").TrimEnd();
+            ProcessCompleteHandler counter = delegate { reports++; };
+            AutoUpdater.ProcessCompleteEvent += counter;
+            MainForm form = new MainForm();
+            if (action != null)
+                action(form);
+            Linker2.WaitFor(() => reports == checks);
+            AutoUpdater.ProcessCompleteEvent -= counter;
+            return form;
+        }
+
+        [Fact]
+        public void TheBetaChoiceIsReadAtStartAndWrittenOnTheSwitch()
+        {
+            Directory.CreateDirectory(MainForm.appDataDir);
+            File.WriteAllText(betaXml, "<LinkerSoftPrefs><BetaDatabase>True</BetaDatabase></LinkerSoftPrefs>");
+            ToolStripMenuItem useBeta = null;
+            MainForm form = Start(3, delegate (MainForm started)
+            {
+                useBeta = (ToolStripMenuItem)typeof(MainForm).GetField("useBetaDatabaseToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(started);
+                Assert.True(useBeta.Checked);
+                Linker2.Answering(DialogResult.Yes, useBeta.PerformClick);
+            });
+            Assert.False(useBeta.Checked);
+            Assert.Contains("<BetaDatabase>False</BetaDatabase>", File.ReadAllText(betaXml));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void TheWorkingDatabaseIsRefreshedOnlyFromANewerInstalledOne()
+        {
+            string root = Path.GetFullPath(Path.Combine(Linker2.Bin, "..", "..", "..", "..", ".."));
+            File.Copy(Path.Combine(root, "stubs", "updates", "Linkersoft2", "db", "beta", "lsft.accdb"), MainForm.databaseFilePath, true);
+            MainForm form = Start(2);
+            Assert.Equal("1.2", new LnetDevice(MainForm.databaseFilePath).GetDBVersion());
+            File.WriteAllText(MainForm.databaseFilePath, "not a database");
+            form.CompareInstalledDbVersion();
+            Assert.Equal("1.1", new LnetDevice(MainForm.databaseFilePath).GetDBVersion());
+            form.Dispose();
+        }
+    }
+}
