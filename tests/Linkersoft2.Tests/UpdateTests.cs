@@ -13,6 +13,11 @@ namespace Linkersoft2.Tests
         private static readonly string betaXml = Path.Combine(MainForm.appDataDir, "beta.xml");
         private int reports;
 
+        public UpdateTests()
+        {
+            Directory.CreateDirectory(MainForm.appDataDir);
+        }
+
         /// <summary>
         /// Starts the program's main form as Program does, with no update server to be reached,
         /// and lets its update checks report.
@@ -36,7 +41,6 @@ namespace Linkersoft2.Tests
         [Fact]
         public void TheBetaChoiceIsReadAtStartAndWrittenOnTheSwitch()
         {
-            Directory.CreateDirectory(MainForm.appDataDir);
             File.WriteAllText(betaXml, "<LinkerSoftPrefs><BetaDatabase>True</BetaDatabase></LinkerSoftPrefs>");
             ToolStripMenuItem useBeta = null;
             MainForm form = Start(3, delegate (MainForm started)
