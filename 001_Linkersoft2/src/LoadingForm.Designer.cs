@@ -62,7 +62,7 @@ namespace Linkersoft2
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.cancelButton;
-            this.ClientSize = new System.Drawing.Size(360, 144);
+            this.ClientSize = new System.Drawing.Size(360, 152);
             this.ControlBox = false;
             this.Controls.Add(this.readingLabel);
             this.Controls.Add(this.progressBar);
