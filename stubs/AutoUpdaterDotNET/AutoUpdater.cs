@@ -96,11 +96,9 @@ namespace AutoUpdaterDotNET
                     string file = Path.Combine(folder, Path.GetFileName(new Uri(url).LocalPath));
                     using (WebClient client = new WebClient())
                         client.DownloadFile(url, file);
+                    Report(caller, true, "Version " + webVersion + " was downloaded.");
                     caller.Post(delegate
                     {
-                        ProcessCompleteHandler handler = ProcessCompleteEvent;
-                        if (handler != null)
-                            handler(true, "Version " + webVersion + " was downloaded.");
                         // The stand-in installer is a shell script; the program restarts under the runtime that runs it now.
                         if (updateType == UpdateType.Software)
                             Process.Start("sh", "\"" + file + "\"");
