@@ -84,6 +84,7 @@ namespace Linkersoft2
         public static void ApplyOverrides(LnetDevice device)
         {
             LnetDevice.overridesObject[] overrides = device.overridesObjects ?? new LnetDevice.overridesObject[0];
+            LnetDevice.lnetObject[] variables = device.LnetObjectArray;
             for (int i = 0; i < overrides.Length; i++)
             {
                 bool holds = overrides[i].operations == null || overrides[i].operations.All(op => OperationHolds(op.operation,
@@ -92,7 +93,6 @@ namespace Linkersoft2
                     continue;
                 foreach (LnetDevice.overrideAction action in overrides[i].actions ?? new LnetDevice.overrideAction[0])
                 {
-                    LnetDevice.lnetObject[] variables = device.LnetObjectArray;
                     switch (action.field)
                     {
                         case "Description":
