@@ -37,7 +37,7 @@ namespace Linkersoft2
             foreach (LnetDevice.calibrationRowObject row in (device.calibrationRows ?? new LnetDevice.calibrationRowObject[0]).Where(r => r.minVersion <= firmware).OrderBy(r => r.rowNumber))
             {
                 if (IsRowShown(device, row))
-                    variableGrid.AddVariable(row.lnetVar).Cells["lastColumn"].Value = lastCalibration[row.lnetVar].active ? lastCalibration[row.lnetVar].presentValue.ToString() : "";
+                    variableGrid.AddVariable(row.lnetVar).Cells["lastColumn"].Value = lastCalibration[row.lnetVar].active ? VariableGrid.FormatValue(device[row.lnetVar], lastCalibration[row.lnetVar].presentValue) : "";
             }
             foreach (LnetDevice.sequenceObject sequence in (device.sequenceObjects ?? new LnetDevice.sequenceObject[0]).Where(s => s.minVersion <= firmware))
             {

@@ -41,6 +41,10 @@ namespace Linkersoft2
             if (device.TotalPages != 0)
                 progressBar.Value = Math.Min(device.CurrentPage * 100 / device.TotalPages, 100);
             pageLabel.Text = "Page " + device.CurrentPage + " of " + device.TotalPages;
+            // Pages keep coming once all are read, so a close lost to another modal loop (an
+            // update question) is made again here.
+            if (device.IsFullyLoaded)
+                Close();
         }
 
         private void device_FullyLoaded(object sender, LnetEventArgs e)

@@ -36,6 +36,10 @@ namespace Linkersoft2.Tests
                 Assert.Equal(3, device[26].presentValue);
                 Assert.Contains("written and verified", said.Single());
                 form.Close();
+                form = new CalibrateForm(device, last);
+                grid = (DataGridView)form.Controls["variableGrid"].Controls["grid"];
+                Assert.Equal("Idle", grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["descriptionColumn"].Value == "Zero Calibration").Cells["lastColumn"].Value);
+                form.Close();
                 device.Close();
             }
         }

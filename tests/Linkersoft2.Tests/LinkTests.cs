@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using EvtaTor.Lnet;
 using Xunit;
@@ -23,6 +24,45 @@ namespace Linkersoft2.Tests
                 Assert.False(device[20].active);
                 Assert.Equal("Box Size", device[21].description);
                 Assert.Equal("K Factor", device[22].description);
+                device.Close();
+            }
+        }
+
+        [Fact]
+        public void TheLoadingDialogClosesOnceLoadedThoughAQuestionWasOpenMeanwhile()
+        {
+            using (new Linker2())
+            {
+                LnetDevice device = new LnetDevice(Linker2.Database);
+                device.Open();
+                LoadingForm loading = new LoadingForm(device);
+                bool stuck = false;
+                int loadedTicks = 0;
+                DateTime answered = DateTime.MaxValue;
+                // The question is asked while the pages are read, and answered after the last.
+                loading.Shown += delegate
+                {
+                    MessageBox.Show("Update now?", "Update Available", MessageBoxButtons.YesNo);
+                    answered = DateTime.Now;
+                };
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        if (device.IsFullyLoaded && ++loadedTicks == 10)
+                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                                box.DialogResult = DialogResult.No;
+                        else if (DateTime.Now - answered > TimeSpan.FromSeconds(15))
+                        {
+                            stuck = true;
+                            loading.Close();
+                        }
+                    };
+                    timer.Start();
+                    loading.ShowDialog();
+                }
+                Assert.False(stuck);
+                Assert.True(device.IsFullyLoaded);
                 device.Close();
             }
         }
