@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using EvtaTor.Lnet;
 using Xunit;
@@ -50,8 +49,7 @@ namespace Linkersoft2.Tests
                     timer.Tick += delegate
                     {
                         if (device.IsFullyLoaded && ++loadedTicks == 10)
-                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                                box.DialogResult = DialogResult.No;
+                            Linker2.Answer(DialogResult.No);
                         else if (DateTime.Now - answered > TimeSpan.FromSeconds(15))
                         {
                             stuck = true;

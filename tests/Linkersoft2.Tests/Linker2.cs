@@ -82,16 +82,23 @@ namespace Linkersoft2.Tests
             List<string> said = new List<string>();
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
-                timer.Tick += delegate
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        said.Add(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box).ToString());
-                        box.DialogResult = answer;
-                    }
-                };
+                timer.Tick += delegate { said.AddRange(Answer(answer)); };
                 timer.Start();
                 action();
+            }
+            return said;
+        }
+
+        /// <summary>
+        /// Answers each message box open now; returns what they said.
+        /// </summary>
+        public static List<string> Answer(DialogResult answer)
+        {
+            List<string> said = new List<string>();
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+            {
+                said.Add(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box).ToString());
+                box.DialogResult = answer;
             }
             return said;
         }
