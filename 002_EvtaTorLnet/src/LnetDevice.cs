@@ -1552,7 +1552,6 @@ namespace EvtaTor.Lnet
                                 break;
                         }
                     }
-                    j++;
                 }
             }
             catch (OleDbException e)
