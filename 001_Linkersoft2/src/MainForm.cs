@@ -408,16 +408,15 @@ namespace Linkersoft2
         public void CompareInstalledDbVersion()
         {
             LnetDevice appdataDb = new LnetDevice(databaseFilePath);
-            LnetDevice applicationDb = new LnetDevice("Resources\\" + databaseFileName);
+            LnetDevice applicationDb = new LnetDevice(programDir + "Resources\\" + databaseFileName);
 
             string appdataVersion = appdataDb.GetDBVersion();
             string applicationVersion = applicationDb.GetDBVersion();
 
-            // InvariantCulture makes "1.5" parse the same on locales that use a decimal comma. The
-            // version string is read as one decimal number, so "2.10" counts as 2.1. A copy is
-            // made only when the installed database is strictly newer, so a downloaded working
-            // copy with an equal or higher version is kept.
-            if (Convert.ToDouble(appdataVersion, CultureInfo.InvariantCulture) < Convert.ToDouble(applicationVersion, CultureInfo.InvariantCulture))
+            // Versions compare part by part, so "1.10" is newer than "1.9". A copy is made only
+            // when the installed database is strictly newer, so a downloaded working copy with an
+            // equal or higher version is kept.
+            if (new Version(appdataVersion) < new Version(applicationVersion))
             {
                 copyDatabaseToAppData();
             }
@@ -761,6 +760,7 @@ namespace Linkersoft2
                     useBetaDatabaseToolStripMenuItem.Checked = false;
                     AutoUpdater.Start(databaseUpdateURL, new Version("1.0"), UpdateType.Database);
                 }
+                useBetaDatabase = useBetaDatabaseToolStripMenuItem.Checked;
 
                 XmlWriterSettings settings = new XmlWriterSettings();
                 settings.Indent = true;

@@ -1083,7 +1083,7 @@ namespace EvtaTor.Lnet
             }
             else if (trainPassed == 1)
             {
-                writeProgress = (byte)(50 + (currentReadPage * 40 / TotalPages));
+                writeProgress = (byte)(50 + (TotalPages == 0 ? 0 : currentReadPage * 40 / TotalPages));
                 SendBulkWriteProgressChanged();
             }
         }
@@ -1199,8 +1199,9 @@ namespace EvtaTor.Lnet
         }
 
         /// <summary>
-        /// Returns the port of the first WMI serial device whose VID/PID is 04D8/F967, or "" when
-        /// no device matches. Open throws when nothing is found.
+        /// Returns the port of the first WMI serial device whose VID/PID match the VID and PID
+        /// properties (04D8/F967 unless set), or "" when no device matches. Open throws when
+        /// nothing is found.
         /// </summary>
         private string ScanForLinker()
         {
@@ -1219,7 +1220,7 @@ namespace EvtaTor.Lnet
                     vid = id.ToString().Substring(id.ToString().IndexOf("VID") + 4, 4);
                     pid = id.ToString().Substring(id.ToString().IndexOf("PID") + 4, 4);
 
-                    if (vid.Equals("04D8") && pid.Equals("F967"))
+                    if (vid.Equals(deviceVID) && pid.Equals(devicePID))
                     {
                         id_str = device["DeviceID"].ToString();
                         break;
@@ -1390,6 +1391,7 @@ namespace EvtaTor.Lnet
             {
                 Console.WriteLine("Problem with Version SQL");
                 Console.WriteLine(e.Data.Values);
+                myConnection.Close();
                 SendDatabaseError();
                 return "0.0";
             }
@@ -1455,16 +1457,16 @@ namespace EvtaTor.Lnet
 
                 // For each LnetVar from 0 up to the highest, the row kept is the one with the
                 // highest MinVersion that does not exceed the controller's version in variable 8.
-                // Variables with no row for some number throw in CopyToDataTable, which the OleDb
-                // catch does not handle.
-                DataTable enumVarLNETvals = myDataSet.Tables["ControllerVars"].Select("LnetVar = MAX(LnetVar)").CopyToDataTable();
-                int enumVarRows = Convert.ToInt16(enumVarLNETvals.Rows[0]["LnetVar"]) + 1;
+                // A number with no row, or a model with no rows at all, leaves its variables
+                // inactive.
+                DataRow[] enumVarLNETvals = myDataSet.Tables["ControllerVars"].Select("LnetVar = MAX(LnetVar)");
+                int enumVarRows = enumVarLNETvals.Length == 0 ? 0 : Convert.ToInt16(enumVarLNETvals[0]["LnetVar"]) + 1;
                 DataTable Results2 = myDataSet.Tables["ControllerVars"].Clone();
                 for (int counter = 0; counter < enumVarRows; counter++)
                 {
-                    DataTable Results1 = myDataSet.Tables["ControllerVars"].Select("lnetVar = " + counter).CopyToDataTable();
+                    DataRow[] Results1 = myDataSet.Tables["ControllerVars"].Select("lnetVar = " + counter);
                     Results2.Rows.Add();
-                    foreach (DataRow r in Results1.Rows)
+                    foreach (DataRow r in Results1)
                     {
                         if (lnetObjectArray[8].presentValue >= Convert.ToInt16(r["MinVersion"]))
                         {
@@ -1478,8 +1480,8 @@ namespace EvtaTor.Lnet
 
                 // Each row is placed at its LnetVar, so a variable with no row for this firmware
                 // leaves a gap instead of moving the later ones.
-                DataTable Results = Results2.Select("VarID > -1", "LnetVar ASC").CopyToDataTable();
-                foreach (DataRow row in Results.Rows)
+                DataRow[] Results = Results2.Select("VarID > -1", "LnetVar ASC");
+                foreach (DataRow row in Results)
                 {
                     j = Convert.ToInt32(row["LnetVar"]);
                     lnetObjectArray[j].description = row["Description"].ToString();
@@ -1558,6 +1560,7 @@ namespace EvtaTor.Lnet
             {
                 Console.WriteLine("Problem with SQL");
                 Console.WriteLine(e.Data.Values);
+                myConnection.Close();
                 SendDatabaseError();
                 return;
             }
@@ -1845,6 +1848,7 @@ namespace EvtaTor.Lnet
             {
                 Console.WriteLine("Problem with SQL");
                 Console.WriteLine(e.Data.Values);
+                myConnection.Close();
                 SendDatabaseError();
                 return;
             }
@@ -1933,6 +1937,7 @@ namespace EvtaTor.Lnet
             {
                 Console.WriteLine("Problem with SQL");
                 Console.WriteLine(e.Data.Values);
+                myConnection.Close();
                 SendDatabaseError();
                 return;
             }

@@ -138,6 +138,12 @@ namespace Linkersoft2.Tests
                 Linker2.WaitFor(() => changed);
                 Assert.Equal("PRTU", device.ControllerName);
                 Assert.DoesNotContain((Controllers)device.ControllerModel, MainForm.supportedControllers);
+                // Its model data is read with variables 0 and 1 missing, and a model with no rows
+                // leaves every variable inactive; the link stays up through both.
+                Linker2.WaitFor(() => device[2].active && !device[0].active);
+                linker.Send("set 5 2");
+                Linker2.WaitFor(() => device.ControllerName == "Prodigy" && device.CurrentPage != 0 && !device[2].active);
+                Assert.True(device.USBConnected);
                 device.Close();
             }
         }

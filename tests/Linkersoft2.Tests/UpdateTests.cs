@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -64,6 +65,16 @@ namespace Linkersoft2.Tests
             File.WriteAllText(MainForm.databaseFilePath, "not a database");
             form.CompareInstalledDbVersion();
             Assert.Equal("1.1", new LnetDevice(MainForm.databaseFilePath).GetDBVersion());
+            // An installed 1.10 is newer than a working 1.2.
+            string programDir = MainForm.programDir;
+            MainForm.programDir = Path.Combine(Path.GetTempPath(), "installed", " ").TrimEnd();
+            Directory.CreateDirectory(MainForm.programDir + "Resources");
+            File.Copy(Linker2.Database, MainForm.programDir + "Resources/lsft.accdb", true);
+            Process.Start("sqlite3", MainForm.programDir + "Resources/lsft.accdb \"INSERT INTO Versions (Version) VALUES ('1.10')\"").WaitForExit();
+            File.Copy(Path.Combine(root, "stubs", "updates", "Linkersoft2", "db", "beta", "lsft.accdb"), MainForm.databaseFilePath, true);
+            form.CompareInstalledDbVersion();
+            MainForm.programDir = programDir;
+            Assert.Equal("1.10", new LnetDevice(MainForm.databaseFilePath).GetDBVersion());
             form.Dispose();
         }
     }

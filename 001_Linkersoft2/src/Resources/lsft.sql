@@ -59,8 +59,8 @@ INSERT INTO ControllerVars VALUES
 (39, 1, 37, 'Heating Gain', 1, 1, 0, '', 1, 100, 0, 0, 0, 0, NULL, 0),
 (40, 1, 38, 'Cooling Gain', 1, 1, 0, '', 1, 100, 0, 0, 0, 0, NULL, 0),
 (41, 1, 39, 'Integral Time', 1, 1, 0, 's', 1, 600, 0, 0, 0, 0, NULL, 0),
--- Model 7 (PRTU), which this version of Linkersoft2 does not support.
-(42, 7, 0, 'Space Temperature', 0, 1, 0, '°F', 0, 0, 0, 0, 0, 0, NULL, 0);
+-- Model 7 (PRTU), which this version of Linkersoft2 does not support; its rows start at variable 2.
+(42, 7, 2, 'Supply Air Temperature', 0, 1, 0, '°F', 0, 0, 0, 0, 0, 0, NULL, 0);
 
 INSERT INTO ControllerStringEnums VALUES
 (1, 8, 'Off', '0'), (2, 8, 'Heat', '1'), (3, 8, 'Cool', '2'), (4, 8, 'Auto', '3'),
