@@ -59,7 +59,8 @@ namespace Linkersoft2.Tests
         public void TheWorkingDatabaseIsRefreshedOnlyFromANewerInstalledOne()
         {
             string root = Path.GetFullPath(Path.Combine(Linker2.Bin, "..", "..", "..", "..", ".."));
-            File.Copy(Path.Combine(root, "stubs", "updates", "Linkersoft2", "db", "beta", "lsft.accdb"), MainForm.databaseFilePath, true);
+            string beta = Path.Combine(root, "stubs", "updates", "Linkersoft2", "db", "beta", "lsft.accdb");
+            File.Copy(beta, MainForm.databaseFilePath, true);
             MainForm form = Start(2);
             Assert.Equal("1.2", new LnetDevice(MainForm.databaseFilePath).GetDBVersion());
             File.WriteAllText(MainForm.databaseFilePath, "not a database");
@@ -68,10 +69,11 @@ namespace Linkersoft2.Tests
             // An installed 1.10 is newer than a working 1.2.
             string programDir = MainForm.programDir;
             MainForm.programDir = Path.Combine(Path.GetTempPath(), "installed", " ").TrimEnd();
-            Directory.CreateDirectory(MainForm.programDir + "Resources");
-            File.Copy(Linker2.Database, MainForm.programDir + "Resources/lsft.accdb", true);
-            Process.Start("sqlite3", MainForm.programDir + "Resources/lsft.accdb \"INSERT INTO Versions (Version) VALUES ('1.10')\"").WaitForExit();
-            File.Copy(Path.Combine(root, "stubs", "updates", "Linkersoft2", "db", "beta", "lsft.accdb"), MainForm.databaseFilePath, true);
+            string installed = MainForm.programDir + "Resources/lsft.accdb";
+            Directory.CreateDirectory(Path.GetDirectoryName(installed));
+            File.Copy(Linker2.Database, installed, true);
+            Process.Start("sqlite3", installed + " \"INSERT INTO Versions (Version) VALUES ('1.10')\"").WaitForExit();
+            File.Copy(beta, MainForm.databaseFilePath, true);
             form.CompareInstalledDbVersion();
             MainForm.programDir = programDir;
             Assert.Equal("1.10", new LnetDevice(MainForm.databaseFilePath).GetDBVersion());
