@@ -129,7 +129,6 @@ namespace EvtaTor.Lnet
         {
             LnetEventArgs e = new LnetEventArgs();
             e.eventDetails = currentLnetPage.ToString();
-            EventArgs pageChangedEvent = new EventArgs();
             if (PageChanged != null)
             {
                 foreach (LnetEventHandler handler in PageChanged.GetInvocationList())
@@ -916,13 +915,13 @@ namespace EvtaTor.Lnet
                 while (TXgood && wIndex < 256)
                 {
                     
-                    if ((poundPending == true) && (lnetObjectArray[wIndex].isWriteable == true) && (newValues[wIndex] != (short)-32768))
+                    if ((poundPending == true) && (lnetObjectArray[wIndex].isWriteable == true) && (newValues[wIndex] != -32768))
                     {
                         Console.WriteLine("Writing " + newValues[wIndex] + " to variable " + wIndex + ". (was " + lnetObjectArray[wIndex].presentValue + ")");
                         Write((byte)wIndex, newValues[wIndex]);
                         Flush();
                     }
-                    else if ((newValues[wIndex] != lnetObjectArray[wIndex].presentValue) && (lnetObjectArray[wIndex].isWriteable == true) && (newValues[wIndex] != (short)-32768))
+                    else if ((newValues[wIndex] != lnetObjectArray[wIndex].presentValue) && (lnetObjectArray[wIndex].isWriteable == true) && (newValues[wIndex] != -32768))
                     {
                         Console.WriteLine("Writing " + newValues[wIndex] + " to variable " + wIndex + ". (was " + lnetObjectArray[wIndex].presentValue + ")");
                         Write((byte)wIndex, newValues[wIndex]);
@@ -999,7 +998,7 @@ namespace EvtaTor.Lnet
                     //check the newValues[] array for any changed variables
                     if (lnetObjectArray[o].writeDefaultButDoNotVerify == false || newValues[o] != lnetObjectArray[o].defaultVal)
                     {
-                        if ((newValues[o] != lnetObjectArray[o].presentValue) && (lnetObjectArray[o].isWriteable == true) && (newValues[o] != (short)-32768))
+                        if ((newValues[o] != lnetObjectArray[o].presentValue) && (lnetObjectArray[o].isWriteable == true) && (newValues[o] != -32768))
                         {
                             Console.WriteLine("mismatch");
                             retryCount++;
@@ -1338,7 +1337,7 @@ namespace EvtaTor.Lnet
                 writeChanges = true;
                 retryCount = 0;
                 //wait for USB RX to read in one entire page. Otherwise the CalibrationView can get shy 1 variable when train is full.
-                for (short num2 = 0; (rxDone == false) && (num2 < 10000); num2++) { }
+                for (short spinCount = 0; (rxDone == false) && (spinCount < 10000); spinCount++) { }
                 Console.WriteLine("Writing changes...");
                 return 0;
 
@@ -1438,7 +1437,7 @@ namespace EvtaTor.Lnet
                 int k = 0;
                 for (int i = 0; i < 256; i++)
                 {
-                    lnetObjectArray[i].defaultVal = (short)-32768;
+                    lnetObjectArray[i].defaultVal = -32768;
                     lnetObjectArray[i].active = false;
                     lnetObjectArray[i].description = null;
                     lnetObjectArray[i].isWriteable = false;
@@ -1459,10 +1458,10 @@ namespace EvtaTor.Lnet
                 // highest MinVersion that does not exceed the controller's version in variable 8.
                 // A number with no row, or a model with no rows at all, leaves its variables
                 // inactive.
-                DataRow[] enumVarLNETvals = myDataSet.Tables["ControllerVars"].Select("LnetVar = MAX(LnetVar)");
-                int enumVarRows = enumVarLNETvals.Length == 0 ? 0 : Convert.ToInt16(enumVarLNETvals[0]["LnetVar"]) + 1;
+                DataRow[] maxLnetVarRows = myDataSet.Tables["ControllerVars"].Select("LnetVar = MAX(LnetVar)");
+                int numLnetVars = maxLnetVarRows.Length == 0 ? 0 : Convert.ToInt16(maxLnetVarRows[0]["LnetVar"]) + 1;
                 DataTable Results2 = myDataSet.Tables["ControllerVars"].Clone();
-                for (int counter = 0; counter < enumVarRows; counter++)
+                for (int counter = 0; counter < numLnetVars; counter++)
                 {
                     DataRow[] Results1 = myDataSet.Tables["ControllerVars"].Select("lnetVar = " + counter);
                     Results2.Rows.Add();
@@ -1486,23 +1485,23 @@ namespace EvtaTor.Lnet
                     j = Convert.ToInt32(row["LnetVar"]);
                     lnetObjectArray[j].description = row["Description"].ToString();
                     lnetObjectArray[j].isWriteable = (bool)row["Writeable"];
-                    lnetObjectArray[j].multiplier = (Int16)Convert.ToInt16(row["Multiplier"].ToString());
-                    lnetObjectArray[j].offset = (Int16)Convert.ToInt16(row["Offset"].ToString());
+                    lnetObjectArray[j].multiplier = Convert.ToInt16(row["Multiplier"].ToString());
+                    lnetObjectArray[j].offset = Convert.ToInt16(row["Offset"].ToString());
                     lnetObjectArray[j].units = row["Units"].ToString();
-                    lnetObjectArray[j].loLimit = (Int16)Convert.ToInt16(row["LoLim"]);
-                    lnetObjectArray[j].hiLimit = (Int16)Convert.ToInt16(row["HiLim"]);
-                    lnetObjectArray[j].loAppend = (Int16)Convert.ToInt16(row["LoAppend"]);
-                    lnetObjectArray[j].hiAppend = (Int16)Convert.ToInt16(row["HiAppend"]);
-                    lnetObjectArray[j].minVersion = (Int16)Convert.ToInt16(row["MinVersion"]);
+                    lnetObjectArray[j].loLimit = Convert.ToInt16(row["LoLim"]);
+                    lnetObjectArray[j].hiLimit = Convert.ToInt16(row["HiLim"]);
+                    lnetObjectArray[j].loAppend = Convert.ToInt16(row["LoAppend"]);
+                    lnetObjectArray[j].hiAppend = Convert.ToInt16(row["HiAppend"]);
+                    lnetObjectArray[j].minVersion = Convert.ToInt16(row["MinVersion"]);
                     lnetObjectArray[j].writeDefaultButDoNotVerify = Convert.ToBoolean(row["WriteDefaultButDoNotVerify"]);
                     lnetObjectArray[j].active = true;
                     if (!DBNull.Value.Equals(row["DefaultVal"]))
                     {
-                        lnetObjectArray[j].defaultVal = (Int16)Convert.ToInt16(row["DefaultVal"]);
+                        lnetObjectArray[j].defaultVal = Convert.ToInt16(row["DefaultVal"]);
                     }
                     else
                     {
-                        lnetObjectArray[j].defaultVal = (Int16)(-32768);
+                        lnetObjectArray[j].defaultVal = -32768;
                     }
                     
                     lnetObjectArray[j].isEnumerated = (bool)row["Enumerated"];
@@ -1518,7 +1517,7 @@ namespace EvtaTor.Lnet
                         lnetObjectArray[j].enumItems = new enumItem[numEnums];
                         foreach (DataRow row2 in Results3.Rows)
                         {
-                            lnetObjectArray[j].enumItems[k].value = (Int16)Convert.ToInt16(row2["EnumStr"]);
+                            lnetObjectArray[j].enumItems[k].value = Convert.ToInt16(row2["EnumStr"]);
                             lnetObjectArray[j].enumItems[k].enumString = row2["EnumText"].ToString();
                             k++;
                         }
