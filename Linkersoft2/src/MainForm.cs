@@ -50,11 +50,6 @@ namespace Linkersoft2
         /// "\lsft.accdb".
         /// </summary>
         public static string databaseFilePath = appDataDir + "\\" + databaseFileName;
-        /// <summary>
-        /// The .NET 4.0 SecurityProtocolType enum has no Tls12 member, so its numeric value is kept
-        /// here and cast at startup.
-        /// </summary>
-        private static int TLS12 = 3072;
 
         private bool useBetaDatabase;
 
@@ -146,7 +141,7 @@ namespace Linkersoft2
         {
             // This setting is process-wide, so it covers every ServicePointManager connection,
             // including the AutoUpdater downloads.
-            ServicePointManager.SecurityProtocol = (SecurityProtocolType)TLS12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             // Combine keeps any callback already registered. When a multicast delegate is invoked,
             // its return value comes from the last delegate in the list, which is this one.
             ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(ServicePointManager.ServerCertificateValidationCallback, new RemoteCertificateValidationCallback(ValidateRemoteCertificate));
