@@ -62,7 +62,7 @@ namespace System.IO.Ports
                 {
                     count = own.Read(buffer, 0, buffer.Length);
                 }
-                catch (IOException)
+                catch (Exception e) when (e is IOException || e is ObjectDisposedException)
                 {
                     return;
                 }
