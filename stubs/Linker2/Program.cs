@@ -85,30 +85,37 @@ namespace Linker2
             byte[] frame = new byte[10];
             int framed = 0;
             int count;
-            while ((count = device.Read(buffer, 0, buffer.Length)) > 0)
+            try
             {
-                lock (sync)
+                while ((count = device.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    for (int i = 0; i < count && !paused; i++)
+                    lock (sync)
                     {
-                        byte b = buffer[i];
-                        if (framed == 0 && b == 0x55)
-                            SendPage();
-                        else if (framed > 0 || b == 0xfb)
-                            frame[framed++] = b;
-                        if (framed == 10)
+                        for (int i = 0; i < count && !paused; i++)
                         {
-                            framed = 0;
-                            int sum = 0;
-                            for (int k = 1; k <= 8; k++)
-                                sum += frame[k];
-                            bool good = (sum & 0xff) == 0 && frame[9] == 0xfe;
-                            if (good)
-                                values[frame[4]] = (short)(frame[5] | frame[6] << 8);
-                            device.Write(new[] { (byte)(good ? 'G' : 'N') }, 0, 1);
+                            byte b = buffer[i];
+                            if (framed == 0 && b == 0x55)
+                                SendPage();
+                            else if (framed > 0 || b == 0xfb)
+                                frame[framed++] = b;
+                            if (framed == 10)
+                            {
+                                framed = 0;
+                                int sum = 0;
+                                for (int k = 1; k <= 8; k++)
+                                    sum += frame[k];
+                                bool good = (sum & 0xff) == 0 && frame[9] == 0xfe;
+                                if (good)
+                                    values[frame[4]] = (short)(frame[5] | frame[6] << 8);
+                                device.Write(new[] { (byte)(good ? 'G' : 'N') }, 0, 1);
+                            }
                         }
                     }
                 }
+            }
+            catch (IOException)
+            {
+                // socat and its ptys are gone: the adapter was unplugged.
             }
         }
 
